@@ -1,0 +1,235 @@
+using AppEmbaixada.Models;
+using AppEmbaixada.ViewModels;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+
+namespace AppEmbaixada.Services
+{
+    /// <summary>
+    /// Keeps representatives in a cached list and also offers direct fetches by office,
+    /// participation scores and a server-side edit.
+    /// </summary>
+    public class EmbaixadorDataStore : IDataStore<Embaixador>
+    {
+        bool isInitialized;
+        List<Embaixador> items;
+
+        public async Task<bool> AddItemAsync(Embaixador item)
+        {
+            await InitializeAsync();
+
+            items.Add(item);
+
+            return await Task.FromResult(true);
+        }
+
+        public async Task<bool> DeleteItemAsync(Embaixador item)
+        {
+            await InitializeAsync();
+
+            var _item = items.Where((Embaixador arg) => arg.Id == item.Id).FirstOrDefault();
+            items.Remove(_item);
+
+            return await Task.FromResult(true);
+        }
+
+        public async Task<Embaixador> GetItemAsync(string id)
+        {
+            await InitializeAsync();
+
+            var item = await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
+
+            return item;
+        }
+
+        public async Task<IEnumerable<Embaixador>> GetItemsAsync(bool forceRefresh = false)
+        {
+            await InitializeAsync();
+
+            var itemlist = await Task.FromResult(items);
+
+            return itemlist;
+        }
+
+        public async Task InitializeAsync()
+        {
+            try
+            {
+                if (isInitialized)
+                    return;
+
+                items = new List<Embaixador>();
+
+                //Gets the list of items 
+                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/listaEmbaixador");
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+
+                // Representatives whose PostoId is 1 or 10 are dropped here and in
+                // GetPorNomeEmbaixada, but GetPorEmbaixada returns them all.
+                foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                    items.Add(item);
+
+
+                isInitialized = true;
+
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+
+
+        /// <summary>
+        /// Replaces the shared cache list with this office's filtered result while isInitialized
+        /// stays as it was, so later GetItemsAsync calls return this office's list instead of the
+        /// full one.
+        /// </summary>
+        public List<Embaixador> GetPorNomeEmbaixada(int idEmbaixada)
+
+        {
+            try
+            {
+                items = new List<Embaixador>();
+
+                //Gets the list of items 
+                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+
+
+                foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                    items.Add(item);
+
+                return items;
+            }
+
+
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+        /// <summary>
+        /// Returns the unfiltered office list, positions 1 and 10 included, yet still resets the
+        /// cache to an empty list first, so a later GetItemsAsync after a load yields nothing.
+        /// </summary>
+        public List<Embaixador> GetPorEmbaixada(int idEmbaixada)
+
+        {
+            try
+            {
+                items = new List<Embaixador>();
+
+                //Gets the list of items 
+                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+
+
+                return itemss;
+            }
+
+
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Builds a new list on each call and never touches the cache.
+        /// </summary>
+        public List<Participacao> GetPorPontuacao(int idEmbaixador)
+        {
+            try
+            {
+                var itens = new List<Participacao>();
+
+                //Gets the list of items 
+                var request = (HttpWebRequest)WebRequest.Create(string.Format("https://api.example/mobile/ListaPontuacaoEmbaixador/?id={0}", idEmbaixador));
+
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                StreamReader reader = new StreamReader(response.GetResponseStream());
+
+                List<Participacao> resultado = JsonConvert.DeserializeObject<List<Participacao>>(reader.ReadToEnd());
+                foreach (var item in resultado)
+                {
+                    itens.Add(item);
+                }
+
+                return itens;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+        /// <summary>
+        /// Posts the serialized representative. .Result blocks until the server answers, and a
+        /// non-success status is not raised, so callers cannot tell whether the edit was saved.
+        /// </summary>
+        public async Task SalvarEmbaixador(Embaixador embaixador)
+        {
+            try
+            {
+                //Convert o objeto para Json
+                string serializedEvento = JsonConvert.SerializeObject(embaixador);
+                var conteudo = new StringContent(serializedEvento, Encoding.UTF8, "application/json");
+
+                //HTTPClient da forma Tradicional
+                HttpClient client = new HttpClient();
+                HttpResponseMessage response = client.PostAsync("https://api.example/mobile/AlterarEmbaixador",
+                conteudo).Result;
+
+                if (response.IsSuccessStatusCode)
+                {
+                    //recupera o resultado da chamada WEB API
+                    string retorno = response.Content.ReadAsStringAsync().Result;
+                }
+            }
+
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+
+        public Task<bool> PullLatestAsync()
+        {
+            throw new NotImplementedException();
+        }
+
+        public Task<bool> SyncAsync()
+        {
+            throw new NotImplementedException();
+        }
+
+        public async Task<bool> UpdateItemAsync(Embaixador item)
+        {
+            await InitializeAsync();
+
+            // If no item has the same Id, Remove(null) does nothing and the item is still
+            // appended, so an update of an unknown Id acts as an add.
+            var _item = items.Where((Embaixador arg) => arg.Id == item.Id).FirstOrDefault();
+            items.Remove(_item);
+            items.Add(item);
+
+            return await Task.FromResult(true);
+        }
+    }
+}
