@@ -71,7 +71,7 @@ namespace AppEmbaixada.Services
                 items = new List<Embaixador>();
 
                 //Gets the list of items 
-                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/listaEmbaixador");
+                var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/listaEmbaixador");
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
                 var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
@@ -105,7 +105,7 @@ namespace AppEmbaixada.Services
                 items = new List<Embaixador>();
 
                 //Gets the list of items 
-                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
+                var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
                 var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
@@ -135,7 +135,7 @@ namespace AppEmbaixada.Services
                 items = new List<Embaixador>();
 
                 //Gets the list of items 
-                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
+                var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
                 var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
@@ -161,7 +161,7 @@ namespace AppEmbaixada.Services
                 var itens = new List<Participacao>();
 
                 //Gets the list of items 
-                var request = (HttpWebRequest)WebRequest.Create(string.Format("https://api.example/mobile/ListaPontuacaoEmbaixador/?id={0}", idEmbaixador));
+                var request = (HttpWebRequest)WebRequest.Create(string.Format(App.ApiUrl + "/mobile/ListaPontuacaoEmbaixador/?id={0}", idEmbaixador));
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());
@@ -193,7 +193,7 @@ namespace AppEmbaixada.Services
 
                 //HTTPClient da forma Tradicional
                 HttpClient client = new HttpClient();
-                HttpResponseMessage response = client.PostAsync("https://api.example/mobile/AlterarEmbaixador",
+                HttpResponseMessage response = client.PostAsync(App.ApiUrl + "/mobile/AlterarEmbaixador",
                 conteudo).Result;
 
                 if (response.IsSuccessStatusCode)

@@ -65,7 +65,7 @@ namespace AppEmbaixada.Services
                 items = new List<Estudo>();
 
                 // create request
-                HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create("http://studies-api.example/mobile/ListaEstudos");
+                HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/ListaEstudos");
                 // read response
                 HttpWebResponse myResp = (HttpWebResponse)myReq.GetResponse();
                 var respStream = myResp.GetResponseStream();

@@ -76,7 +76,7 @@ namespace AppEmbaixada.Services
                 items = new List<Ranking_Embaixada>();
 
                 //Gets the list of items 
-                var request = (HttpWebRequest)WebRequest.Create("https://api.example/mobile/rankingEmbaixada");
+                var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/rankingEmbaixada");
 
                 // GetResponse blocks the calling thread until the server answers, even though this
                 // method is async and awaits nothing.

@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Microcharts;
 using SkiaSharp;
-using Microcharts.Droid;
 using Microcharts.Forms;
 
 using AppEmbaixada.Services;

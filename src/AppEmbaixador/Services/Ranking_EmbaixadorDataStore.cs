@@ -73,7 +73,7 @@ namespace AppEmbaixador.Services
                 // isInitialized false, and the next call retries.
                 items = new List<Ranking_Embaixador>();
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://app.example/mobile/rankingEmbaixador");
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(AppEmbaixada.App.ApiUrl + "/mobile/rankingEmbaixador");
 
                 // GetResponse blocks the calling thread until the server answers, despite the
                 // async signature.
@@ -112,7 +112,7 @@ namespace AppEmbaixador.Services
                 // ranking rather than the full one.
                 items = new List<Ranking_Embaixador>();
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://app.example/mobile/rankingEmbaixador/?Id=" + Id);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(AppEmbaixada.App.ApiUrl + "/mobile/rankingEmbaixador/?Id=" + Id);
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream());

@@ -11,7 +11,7 @@ namespace AppEmbaixada.Views.Embaixadas
     public partial class EmbaixadaDetalhe : ContentPage
     {
         private DetalheEmbaixadaViewModel viewModel;
-        private List<Embaixador> listEmbaixador;
+        private List<Models.Embaixador> listEmbaixador;
         private List<Embaixada_Evento> listaPontucao;
         public EmbaixadaDetalhe ()
 		{

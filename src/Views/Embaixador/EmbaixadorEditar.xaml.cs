@@ -1,6 +1,5 @@
 using AppEmbaixada.Models;
 using AppEmbaixada.Services;
-using AppEmbaixada.Views.Recomendacao;
 using AppEmbaixada.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using SkiaSharp;
-using Services;
 using static Xamarin.Essentials.Permissions;
 
 namespace AppEmbaixada.Views.Embaixador
@@ -80,7 +78,7 @@ namespace AppEmbaixada.Views.Embaixador
                     if (viewModel.Embaixador.Id != 0)
                         msgRetorno = "Embaixador alterado com sucesso!";
                     await DisplayAlert("Alterar", msgRetorno, "OK");
-                    await Navigation.PushAsync(new Recomendacao.Home());
+                    await Navigation.PushAsync(new Views.Home());
                 }
 
             }

@@ -6,8 +6,6 @@ using Xamarin.Forms.Xaml;
 using Microcharts;
 using SkiaSharp;
 using Microcharts.Forms;
-using Microcharts.Droid;
-using AppEmbaixada.Views.Enquetes;
 
 namespace AppEmbaixada.Views.Eventos
 {

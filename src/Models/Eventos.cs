@@ -1,0 +1,15 @@
+using System;
+
+namespace AppEmbaixada.Models
+{
+    public class Eventos
+    {
+        public int Id { get; set; }
+        public string Nome { get; set; }
+        public string Imagem { get; set; }
+        public string Descricao { get; set; }
+        public string Local { get; set; }
+        public DateTime DataInicioEvento { get; set; }
+        public DateTime DataFimEvento { get; set; }
+    }
+}

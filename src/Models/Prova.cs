@@ -1,0 +1,8 @@
+namespace AppEmbaixada.Models
+{
+    public class Prova
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+    }
+}

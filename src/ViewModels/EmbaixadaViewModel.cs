@@ -1,0 +1,6 @@
+using AppEmbaixada.Models;
+
+namespace AppEmbaixada.ViewModels
+{
+    public class EmbaixadaViewModel : ItemsViewModel<Embaixada> { }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Threading.Tasks;
+using AppEmbaixada.Services;
+using Xamarin.Forms;
+
+namespace AppEmbaixada.ViewModels
+{
+    /// <summary>
+    /// A list page's items, loaded by LoadItemsCommand from the IDataStore of T that App
+    /// registers with DependencyService.
+    /// </summary>
+    public class ItemsViewModel<T> : BaseViewModel
+    {
+        public IDataStore<T> DataStore => DependencyService.Get<IDataStore<T>>();
+        public ObservableCollection<T> Items { get; set; }
+        public Command LoadItemsCommand { get; set; }
+
+        public ItemsViewModel()
+        {
+            Items = new ObservableCollection<T>();
+            LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
+        }
+
+        async Task ExecuteLoadItemsCommand()
+        {
+            if (IsBusy)
+                return;
+
+            IsBusy = true;
+
+            try
+            {
+                Items.Clear();
+                var items = await DataStore.GetItemsAsync(true);
+                foreach (var item in items)
+                    Items.Add(item);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+    }
+}
