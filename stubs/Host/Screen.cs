@@ -105,7 +105,7 @@ namespace AppEmbaixada.Host
             while (page != null)
             {
                 yield return page;
-                page = page is MasterDetailPage master ? master.Detail
+                page = page is FlyoutPage flyout ? flyout.Detail
                     : page is NavigationPage navigation ? navigation.CurrentPage
                     : page is TabbedPage tabbed ? tabbed.CurrentPage
                     : null;
@@ -117,17 +117,18 @@ namespace AppEmbaixada.Host
         {
             var words = command.Trim().Split(' ', 2);
             var rest = words.Length > 1 ? words[1] : "";
+            var field = rest.Split(' ', 2);
             try
             {
                 bool done = words[0] switch
                 {
                     "tap" => Tap(rest),
-                    "type" => Type(rest.Split(' ', 2)[0], rest.Contains(' ') ? rest.Split(' ', 2)[1] : ""),
+                    "type" => Type(field[0], field.Length > 1 ? field[1] : ""),
                     "back" => Back(),
                     _ => throw new ArgumentException("commands: tap TEXT, type NAME TEXT, back, quit")
                 };
                 if (!done)
-                    output.WriteLine("[not found] " + rest);
+                    output.WriteLine("[not found] " + command.Trim());
             }
             catch (Exception ex)
             {
@@ -152,8 +153,7 @@ namespace AppEmbaixada.Host
                 tabbed.CurrentPage = tab;
                 return true;
             }
-            var menu = shown.OfType<MasterDetailPage>().Select(m => m.Master).FirstOrDefault();
-            foreach (var list in Views().OfType<ListView>().Concat(menu == null ? new ListView[0] : Descendants(menu).OfType<ListView>()))
+            foreach (var list in Views().OfType<ListView>().Concat(Menus()))
             {
                 var item = Rows(list).FirstOrDefault(r => r.Labels.Contains(text)).Item;
                 if (item != null)
@@ -195,10 +195,9 @@ namespace AppEmbaixada.Host
         public string Render()
         {
             var text = new StringBuilder();
-            text.AppendLine("== " + shown.FirstOrDefault(p => !(p is MasterDetailPage || p is NavigationPage))?.Title);
-            foreach (var master in shown.OfType<MasterDetailPage>())
-                foreach (var list in Descendants(master.Master).OfType<ListView>())
-                    text.AppendLine("menu: " + string.Join(" | ", Rows(list).Select(r => string.Join(" ", r.Labels))));
+            text.AppendLine("== " + shown.FirstOrDefault(p => !(p is FlyoutPage || p is NavigationPage))?.Title);
+            foreach (var list in Menus())
+                text.AppendLine("menu: " + string.Join(" | ", Rows(list).Select(r => string.Join(" ", r.Labels))));
             foreach (var tabbed in shown.OfType<TabbedPage>())
                 text.AppendLine("tabs: " + string.Join(" | ", tabbed.Children.Select(p => p == tabbed.CurrentPage ? "[" + p.Title + "]" : p.Title)));
             foreach (var view in Views())
@@ -219,6 +218,8 @@ namespace AppEmbaixada.Host
             }
             return text.ToString();
         }
+
+        IEnumerable<ListView> Menus() => shown.OfType<FlyoutPage>().SelectMany(f => Descendants(f.Flyout)).OfType<ListView>();
 
         IEnumerable<Element> Views() => shown.Count == 0 ? new Element[0] : Descendants(shown.Last());
 

@@ -26,7 +26,7 @@ namespace AppEmbaixada.Tests
             Entrar("marcos@example.com", "1001");
             Run("tap Minha Embaixada", "tap Embaixadores", "tap Pedro Santos");
 
-            Run("type Nome  ", "tap Salvar", "type Nome Pedro Santos");
+            Run("type Nome", "tap Salvar", "type Nome Pedro Santos");
             Run("type Email", "tap Salvar", "type Email pedro@example.com");
             Run("type Carteirinha", "tap Salvar");
             var screen = Run("type Carteirinha 10x2", "tap Salvar");
