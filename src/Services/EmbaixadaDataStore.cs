@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading.Tasks;
 
 namespace AppEmbaixada.Services
 {
@@ -13,57 +12,11 @@ namespace AppEmbaixada.Services
     /// Keeps the groups in a cached list and also offers direct fetches of all groups, of one
     /// group by Id and of a group's event scores.
     /// </summary>
-    public class EmbaixadaDataStore : IDataStore<Embaixada>
+    public class EmbaixadaDataStore : ListaDataStore<Embaixada>
     {
-        bool isInitialized;
-        List<Embaixada> items;
+        protected override List<Embaixada> Carregar() => GetEmbaixada();
 
-        public async Task<bool> AddItemAsync(Embaixada item)
-        {
-            await InitializeAsync();
-
-            items.Add(item);
-
-            return await Task.FromResult(true);
-        }
-
-        public async Task<bool> DeleteItemAsync(Embaixada item)
-        {
-            await InitializeAsync();
-
-            var _item = items.Where((Embaixada arg) => arg.Id == item.Id).FirstOrDefault();
-            items.Remove(_item);
-
-            return await Task.FromResult(true);
-        }
-
-        public async Task<Embaixada> GetItemAsync(string id)
-        {
-            await InitializeAsync();
-
-            var item = await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
-
-            return item;
-        }
-
-        public async Task<IEnumerable<Embaixada>> GetItemsAsync(bool forceRefresh = false)
-        {
-            await InitializeAsync();
-
-            var itemlist = await Task.FromResult(items);
-
-            return itemlist;
-        }
-
-        public async Task InitializeAsync()
-        {
-            if (isInitialized)
-                return;
-
-            items = GetEmbaixada();
-
-            isInitialized = true;
-        }
+        protected override int Id(Embaixada item) => item.Id;
 
         public List<Embaixada> GetEmbaixada()
         {
@@ -101,27 +54,6 @@ namespace AppEmbaixada.Services
             {
                 throw new Exception(ex.Message);
             }
-        }
-
-        public Task<bool> PullLatestAsync()
-        {
-            throw new NotImplementedException();
-        }
-
-        public Task<bool> SyncAsync()
-        {
-            throw new NotImplementedException();
-        }
-
-        public async Task<bool> UpdateItemAsync(Embaixada item)
-        {
-            await InitializeAsync();
-
-            var _item = items.Where((Embaixada arg) => arg.Id == item.Id).FirstOrDefault();
-            items.Remove(_item);
-            items.Add(item);
-
-            return await Task.FromResult(true);
         }
     }
 }
