@@ -13,9 +13,8 @@ namespace AppEmbaixada.ViewModels
     /// </summary>
     public class ItemsViewModel<T> : BaseViewModel
     {
-        public IDataStore<T> DataStore => DependencyService.Get<IDataStore<T>>();
-        public ObservableCollection<T> Items { get; set; }
-        public Command LoadItemsCommand { get; set; }
+        public ObservableCollection<T> Items { get; }
+        public Command LoadItemsCommand { get; }
 
         public ItemsViewModel()
         {
@@ -33,7 +32,7 @@ namespace AppEmbaixada.ViewModels
             try
             {
                 Items.Clear();
-                var items = await DataStore.GetItemsAsync(true);
+                var items = await DependencyService.Get<IDataStore<T>>().GetItemsAsync(true);
                 foreach (var item in items)
                     Items.Add(item);
             }
