@@ -17,7 +17,6 @@ namespace AppEmbaixada
             InitializeComponent();
 
             DependencyService.Register<EmbaixadaDataStore>();
-            DependencyService.Register<EmbaixadorDataStore>();
             DependencyService.Register<EventosDataStore>();
             DependencyService.Register<EstudoDataStore>();
             DependencyService.Register<Ranking_EmbaixadaDataStore>();

@@ -2,7 +2,6 @@ namespace AppEmbaixada.Models
 {
     public class Daer
     {
-        public int Id { get; set; }
         public string Name { get; set; }
     }
 }

@@ -4,7 +4,6 @@ namespace AppEmbaixada.Models
 {
     public class Eventos
     {
-        public int Id { get; set; }
         public string Nome { get; set; }
         public string Imagem { get; set; }
         public string Descricao { get; set; }

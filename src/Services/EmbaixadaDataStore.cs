@@ -5,18 +5,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 
 namespace AppEmbaixada.Services
 {
     /// <summary>
-    /// Keeps the groups in a cached list and also offers direct fetches of all groups, of one
-    /// group by Id and of a group's event scores.
+    /// Fetches all groups, one group by Id and a group's event scores from the web API.
     /// </summary>
-    public class EmbaixadaDataStore : ListaDataStore<Embaixada>
+    public class EmbaixadaDataStore : IDataStore<Embaixada>
     {
-        protected override List<Embaixada> Carregar() => GetEmbaixada();
-
-        protected override int Id(Embaixada item) => item.Id;
+        public async Task<IEnumerable<Embaixada>> GetItemsAsync(bool forceRefresh = false)
+        {
+            return await Task.FromResult(GetEmbaixada());
+        }
 
         public List<Embaixada> GetEmbaixada()
         {

@@ -2,16 +2,15 @@ using System;
 using System.IO;
 using System.Net;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using AppEmbaixada.Models;
 using Newtonsoft.Json;
 
 namespace AppEmbaixada.Services
 {
-    public class EventosDataStore : ListaDataStore<Eventos>
+    public class EventosDataStore : IDataStore<Eventos>
     {
-        protected override int Id(Eventos item) => item.Id;
-
-        protected override List<Eventos> Carregar()
+        public async Task<IEnumerable<Eventos>> GetItemsAsync(bool forceRefresh = false)
         {
             try
             {
@@ -19,7 +18,7 @@ namespace AppEmbaixada.Services
                 HttpWebResponse myResp = (HttpWebResponse)myReq.GetResponse();
                 using (StreamReader sr = new StreamReader(myResp.GetResponseStream()))
                 {
-                    return JsonConvert.DeserializeObject<List<Eventos>>(sr.ReadToEnd());
+                    return JsonConvert.DeserializeObject<List<Eventos>>(await sr.ReadToEndAsync());
                 }
             }
             catch (Exception e)

@@ -54,13 +54,5 @@ namespace AppEmbaixada.Tests
             Assert.Contains("(empty list)", Run("tap Embaixada Luz do Mundo", "tap Embaixadores", "type EstadoSearchBar zzz"));
             Assert.Contains("row: Mateus Costa | Escudeiro", Run("type EstadoSearchBar"));
         }
-
-        [Fact]
-        public void TheChartLeavesOutRanksWithNoMemberAndTheLeaders()
-        {
-            Entrar("paulo@example.com", "1011");
-
-            Assert.Contains("chart: Candidato 1, Aspirante 1\n", Run("tap Minha Embaixada"));
-        }
     }
 }

@@ -77,6 +77,16 @@ namespace AppEmbaixada.Tests
         }
 
         [Fact]
+        public void ComoChegarAnswersWithTheGroupsAddressWhenNoMapsAppOpens()
+        {
+            Entrar(Pedro, "1002");
+
+            Run("tap Embaixadas", "tap Embaixada Sal da Terra", "tap Como chegar !");
+
+            Assert.Equal("Aviso: Não foi possível executar a operação ! Erro: Avenida Brasil, 250, Contagem", Assert.Single(Screen.Alerts));
+        }
+
+        [Fact]
         public void AMemberOfAGroupOpensWithRankAndScores()
         {
             Entrar(Pedro, "1002");
