@@ -25,10 +25,11 @@ namespace AppEmbaixada.Services
             {
                 //Gets the list of items 
                 var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/listaEmbaixada");
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-                return JsonConvert.DeserializeObject<List<Embaixada>>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return JsonConvert.DeserializeObject<List<Embaixada>>(reader.ReadToEnd());
+                }
             }
             catch (Exception ex)
             {
@@ -46,10 +47,11 @@ namespace AppEmbaixada.Services
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(string.Format(App.ApiUrl + "/mobile/ListaPontuacaoEmbaixada/?id={0}", idEmbaixada));
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-                return JsonConvert.DeserializeObject<List<Embaixada_Evento>>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return JsonConvert.DeserializeObject<List<Embaixada_Evento>>(reader.ReadToEnd());
+                }
             }
             catch (Exception ex)
             {

@@ -72,14 +72,16 @@ namespace AppEmbaixada.Services
 
                 //Gets the list of items 
                 var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/listaEmbaixador");
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
 
-                // Representatives whose PostoId is 1 or 10 are dropped here and in
-                // GetPorNomeEmbaixada, but GetPorEmbaixada returns them all.
-                foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
-                    items.Add(item);
+                    // Representatives whose PostoId is 1 or 10 are dropped here and in
+                    // GetPorNomeEmbaixada, but GetPorEmbaixada returns them all.
+                    foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                        items.Add(item);
+                }
 
 
                 isInitialized = true;
@@ -93,28 +95,28 @@ namespace AppEmbaixada.Services
 
 
         /// <summary>
-        /// Replaces the shared cache list with this office's filtered result while isInitialized
-        /// stays as it was, so later GetItemsAsync calls return this office's list instead of the
-        /// full one.
+        /// Builds this office's filtered list on each call and never touches the cache.
         /// </summary>
         public List<Embaixador> GetPorNomeEmbaixada(int idEmbaixada)
 
         {
             try
             {
-                items = new List<Embaixador>();
+                var itens = new List<Embaixador>();
 
                 //Gets the list of items 
                 var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
 
 
-                foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
-                    items.Add(item);
+                    foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                        itens.Add(item);
+                }
 
-                return items;
+                return itens;
             }
 
 
@@ -124,24 +126,24 @@ namespace AppEmbaixada.Services
             }
         }
         /// <summary>
-        /// Returns the unfiltered office list, positions 1 and 10 included, yet still resets the
-        /// cache to an empty list first, so a later GetItemsAsync after a load yields nothing.
+        /// Returns the unfiltered office list, positions 1 and 10 included, and never touches the
+        /// cache.
         /// </summary>
         public List<Embaixador> GetPorEmbaixada(int idEmbaixada)
 
         {
             try
             {
-                items = new List<Embaixador>();
-
                 //Gets the list of items 
                 var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/ListaEmbaixadorPorEmbaixada?EmbaixadaID=" + idEmbaixada);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
 
 
-                return itemss;
+                    return itemss;
+                }
             }
 
 
@@ -163,13 +165,14 @@ namespace AppEmbaixada.Services
                 //Gets the list of items 
                 var request = (HttpWebRequest)WebRequest.Create(string.Format(App.ApiUrl + "/mobile/ListaPontuacaoEmbaixador/?id={0}", idEmbaixador));
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-                List<Participacao> resultado = JsonConvert.DeserializeObject<List<Participacao>>(reader.ReadToEnd());
-                foreach (var item in resultado)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    itens.Add(item);
+                    List<Participacao> resultado = JsonConvert.DeserializeObject<List<Participacao>>(reader.ReadToEnd());
+                    foreach (var item in resultado)
+                    {
+                        itens.Add(item);
+                    }
                 }
 
                 return itens;
@@ -181,7 +184,7 @@ namespace AppEmbaixada.Services
         }
         /// <summary>
         /// Posts the serialized representative. .Result blocks until the server answers, and a
-        /// non-success status is not raised, so callers cannot tell whether the edit was saved.
+        /// non-success status is raised, so callers can tell whether the edit was saved.
         /// </summary>
         public async Task SalvarEmbaixador(Embaixador embaixador)
         {
@@ -192,14 +195,17 @@ namespace AppEmbaixada.Services
                 var conteudo = new StringContent(serializedEvento, Encoding.UTF8, "application/json");
 
                 //HTTPClient da forma Tradicional
-                HttpClient client = new HttpClient();
-                HttpResponseMessage response = client.PostAsync(App.ApiUrl + "/mobile/AlterarEmbaixador",
-                conteudo).Result;
-
-                if (response.IsSuccessStatusCode)
+                using (HttpClient client = new HttpClient())
+                using (HttpResponseMessage response = client.PostAsync(App.ApiUrl + "/mobile/AlterarEmbaixador",
+                conteudo).Result)
                 {
-                    //recupera o resultado da chamada WEB API
-                    string retorno = response.Content.ReadAsStringAsync().Result;
+                    if (response.IsSuccessStatusCode)
+                    {
+                        //recupera o resultado da chamada WEB API
+                        string retorno = response.Content.ReadAsStringAsync().Result;
+                    }
+                    else
+                        response.EnsureSuccessStatusCode();
                 }
             }
 

@@ -60,8 +60,11 @@ namespace AppEmbaixada.Services
         {
             try
             {
-                // The list is replaced before the request, so every call discards earlier adds,
-                // updates and removals, and a failed download leaves it empty.
+                if (isInitialized)
+                    return;
+
+                // The list is replaced before the request, so a failed download leaves it empty,
+                // and the next call fetches again.
                 items = new List<Estudo>();
 
                 // create request

@@ -80,14 +80,15 @@ namespace AppEmbaixada.Services
 
                 // GetResponse blocks the calling thread until the server answers, even though this
                 // method is async and awaits nothing.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-                List<Ranking_Embaixada> itemss = JsonConvert.DeserializeObject<List<Ranking_Embaixada>>(reader.ReadToEnd());
-
-                foreach (var item in itemss)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    items.Add(item);
+                    List<Ranking_Embaixada> itemss = JsonConvert.DeserializeObject<List<Ranking_Embaixada>>(reader.ReadToEnd());
+
+                    foreach (var item in itemss)
+                    {
+                        items.Add(item);
+                    }
                 }
 
                 isInitialized = true;

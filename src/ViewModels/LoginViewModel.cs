@@ -35,9 +35,11 @@ namespace AppEmbaixada.ViewModels
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(App.ApiUrl + "/mobile/Login?email=" + Uri.EscapeDataString(email) + "&codigo=" + Uri.EscapeDataString(codigo));
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                embaixador = JsonConvert.DeserializeObject<Embaixador>(reader.ReadToEnd());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    embaixador = JsonConvert.DeserializeObject<Embaixador>(reader.ReadToEnd());
+                }
             }
             catch (WebException ex) when ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
             {

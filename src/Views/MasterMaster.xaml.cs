@@ -49,11 +49,11 @@ namespace AppEmbaixada.Views {
                 // built, and a later change of role does not update the menu.
                 if(lg.Posto == "Conselheiro(a)" || lg.Posto == "Pastor")
                 {
-                    // Inserting at index 1 puts this entry directly under Home, so Id 2 lands in
-                    // the list between Ids 0 and 1 and the visible order follows the Ids.
+                    // Inserting at index 2 puts this entry directly under Embaixadas, so Id 2 lands in
+                    // the list between Ids 1 and 3 and the visible order follows the Ids.
                     // Consumers must therefore look items up by Id, not by list position, since
                     // positions shift by one when this branch runs.
-                    MenuItems.Insert(1, new MasterMenuItem { Id = 2, Title = "Minha Embaixada", Icone = "team.png", TargetType = typeof(Views.Home) });
+                    MenuItems.Insert(2, new MasterMenuItem { Id = 2, Title = "Minha Embaixada", Icone = "team.png", TargetType = typeof(Views.Home) });
                 }
 
 

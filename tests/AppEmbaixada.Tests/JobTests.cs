@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Threading.Tasks;
+using AppEmbaixada.Models;
+using AppEmbaixada.Services;
 using Xunit;
 
 namespace AppEmbaixada.Tests
@@ -34,7 +38,7 @@ namespace AppEmbaixada.Tests
         public void TheMenuShowsMinhaEmbaixadaToLeadersAlone(string email, string codigo, bool leader)
         {
             var menu = leader
-                ? "menu: Home | Minha Embaixada | Embaixadas | Ranking Embaixadas | Ranking Embaixadores | Eventos | Estudos | Sobre"
+                ? "menu: Home | Embaixadas | Minha Embaixada | Ranking Embaixadas | Ranking Embaixadores | Eventos | Estudos | Sobre"
                 : "menu: Home | Embaixadas | Ranking Embaixadas | Ranking Embaixadores | Eventos | Estudos | Sobre";
 
             Assert.Contains(menu, Entrar(email, codigo));
@@ -55,7 +59,7 @@ namespace AppEmbaixada.Tests
         }
 
         [Fact]
-        public void AGroupShowsItsDataMembersAndScores()
+        public async Task AGroupShowsItsDataMembersAndScores()
         {
             Entrar(Pedro, "1002");
 
@@ -74,6 +78,11 @@ namespace AppEmbaixada.Tests
             screen = Run("tap Pontuação");
             Assert.Contains("row: 2 | º | Acampamento Regional | 250 | Pontos", screen);
             Assert.Contains("row: 1 | º | Olimpíada das Embaixadas | 300 | Pontos", screen);
+
+            var membros = new EmbaixadorDataStore();
+            var todos = (await membros.GetItemsAsync()).Count();
+            membros.GetPorEmbaixada(3);
+            Assert.Equal(todos, (await membros.GetItemsAsync()).Count());
         }
 
         [Fact]
@@ -142,13 +151,17 @@ namespace AppEmbaixada.Tests
         }
 
         [Fact]
-        public void EstudosListsTheStudies()
+        public async Task EstudosListsTheStudies()
         {
             Entrar(Pedro, "1002");
 
             var screen = Run("tap Estudos");
             Assert.Contains("row: O Fruto do Espírito | Estudo de Gálatas 5 para as embaixadas.", screen);
             Assert.Contains("row: Heróis da Fé | Estudo de Hebreus 11.", screen);
+
+            var estudos = new EstudoDataStore();
+            await estudos.AddItemAsync(new Estudo { Id = 3, Nome = "Estudo novo" });
+            Assert.Contains(await estudos.GetItemsAsync(), e => e.Nome == "Estudo novo");
         }
 
         [Fact]
@@ -185,8 +198,16 @@ namespace AppEmbaixada.Tests
             Assert.Contains("picker Posto: Escudeiro\n", screen);
             Assert.Contains("date DataNascimento: 02/07/2011\n", screen);
 
-            screen = Run("type Nome Lucas Alves", "type Posto Master", "tap Salvar");
-            Assert.Equal("Alterar: Embaixador alterado com sucesso!", Assert.Single(Screen.Alerts));
+            var apiUrl = App.ApiUrl;
+            App.ApiUrl = apiUrl + "/fora";
+            Run("type Nome Lucas Alves", "type Posto Master", "tap Salvar");
+            App.ApiUrl = apiUrl;
+            screen = Run("tap Salvar");
+            Assert.Equal(new[]
+            {
+                "Alterar: Response status code does not indicate success: 404 (Not Found).",
+                "Alterar: Embaixador alterado com sucesso!"
+            }, Screen.Alerts);
             Assert.Contains("chart: Arauto 1, Escudeiro 1, Cavaleiro 1, Master 1\n", screen);
             Assert.Contains("row: Lucas Alves | Master", Run("tap Embaixadores"));
         }

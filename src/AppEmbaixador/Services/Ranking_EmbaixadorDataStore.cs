@@ -77,16 +77,16 @@ namespace AppEmbaixador.Services
 
                 // GetResponse blocks the calling thread until the server answers, despite the
                 // async signature.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-
-                var newRanking = JsonConvert.DeserializeObject<List<Ranking_Embaixador>>(reader.ReadToEnd());
-
-
-                foreach (Ranking_Embaixador ranking in newRanking)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    items.Add(ranking);
+                    var newRanking = JsonConvert.DeserializeObject<List<Ranking_Embaixador>>(reader.ReadToEnd());
+
+
+                    foreach (Ranking_Embaixador ranking in newRanking)
+                    {
+                        items.Add(ranking);
+                    }
                 }
 
                 isInitialized = true;
@@ -108,25 +108,25 @@ namespace AppEmbaixador.Services
 
             try
             {
-                // Replaces the shared list, so later GetItemsAsync calls return this ambassador's
-                // ranking rather than the full one.
-                items = new List<Ranking_Embaixador>();
+                // A list of its own, so the shared list that GetItemsAsync returns keeps the full
+                // ranking.
+                var lista = new List<Ranking_Embaixador>();
 
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(AppEmbaixada.App.ApiUrl + "/mobile/rankingEmbaixador/?Id=" + Id);
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-
-
-                var newRanking = JsonConvert.DeserializeObject<List<Ranking_Embaixador>>(reader.ReadToEnd());
-
-
-                foreach (Ranking_Embaixador ranking in newRanking)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    items.Add(ranking);
+                    var newRanking = JsonConvert.DeserializeObject<List<Ranking_Embaixador>>(reader.ReadToEnd());
+
+
+                    foreach (Ranking_Embaixador ranking in newRanking)
+                    {
+                        lista.Add(ranking);
+                    }
                 }
 
-                return items;
+                return lista;
             }
             catch (Exception ex)
             {
