@@ -47,18 +47,14 @@ namespace AppEmbaixada.Services
         {
             await InitializeAsync();
 
-            var item = await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
-
-            return item;
+            return await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
         }
 
         public async Task<IEnumerable<Embaixador>> GetItemsAsync(bool forceRefresh = false)
         {
             await InitializeAsync();
 
-            var itemlist = await Task.FromResult(items);
-
-            return itemlist;
+            return await Task.FromResult(items);
         }
 
         public async Task InitializeAsync()
@@ -139,10 +135,7 @@ namespace AppEmbaixada.Services
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
-
-
-                    return itemss;
+                    return JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
                 }
             }
 

@@ -23,8 +23,7 @@ namespace AppEmbaixada.Services
         {
             await InitializeAsync();
             items.Add(item);
-            var result = await Task.FromResult(true);
-            return result;
+            return await Task.FromResult(true);
         }
 
         public async Task<bool> DeleteItemAsync(Estudo item)
@@ -33,23 +32,19 @@ namespace AppEmbaixada.Services
             // With no matching Id, _item is null, nothing is removed, and true is still returned.
             var _item = items.Where((Estudo arg) => arg.Id == item.Id).FirstOrDefault();
             items.Remove(_item);
-            var result = await Task.FromResult(true);
-            return result;
+            return await Task.FromResult(true);
         }
 
         public async Task<Estudo> GetItemAsync(string id)
         {
             await InitializeAsync();
-            var item = items.FirstOrDefault(s => s.Id.ToString() == id);
-            var result = await Task.FromResult(item);
-            return result;
+            return await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
         }
 
         public async Task<IEnumerable<Estudo>> GetItemsAsync(bool forceRefresh = false)
         {
             await InitializeAsync();
-            var item = await Task.FromResult(items);
-            return item;
+            return await Task.FromResult(items);
         }
 
         /// <summary>
@@ -109,8 +104,7 @@ namespace AppEmbaixada.Services
             var _item = items.Where((Estudo arg) => arg.Id == item.Id).FirstOrDefault();
             items.Remove(_item);
             items.Add(item);
-            var result = await Task.FromResult(true);
-            return result;
+            return await Task.FromResult(true);
         }
     }
 }

@@ -44,9 +44,7 @@ namespace AppEmbaixada.Services
         {
             await InitializeAsync();
 
-            var item = await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
-
-            return item;
+            return await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
         }
 
         /// <summary>
@@ -57,9 +55,7 @@ namespace AppEmbaixada.Services
         {
             await InitializeAsync();
 
-            var itemlist = await Task.FromResult(items);
-
-            return itemlist;
+            return await Task.FromResult(items);
         }
 
         /// <summary>

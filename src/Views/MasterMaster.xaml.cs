@@ -77,10 +77,9 @@ namespace AppEmbaixada.Views {
         
         public MasterMaster() {
             this.InitializeComponent();
-			var masterMasterViewModel= new MasterMasterViewModel();
 			// The list binds its ItemsSource to the MenuItems path, so this context has to be the
 			// view model. Without it the menu renders empty.
-			this.BindingContext = masterMasterViewModel; 
+			this.BindingContext = new MasterMasterViewModel();
 			// Exposes the named list so the hosting page can subscribe to item selection. It must
 			// run after InitializeComponent, because MenuItemsListView is still null before that
 			// call.

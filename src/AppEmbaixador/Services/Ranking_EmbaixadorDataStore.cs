@@ -29,8 +29,7 @@ namespace AppEmbaixador.Services
             await InitializeAsync();
 
             items.Add(item);
-            var send = await Task.FromResult(true);
-            return send;
+            return await Task.FromResult(true);
         }
 
         public async Task<bool> DeleteItemAsync(Ranking_Embaixador item)
@@ -42,8 +41,7 @@ namespace AppEmbaixador.Services
             var _item = items.Where((Ranking_Embaixador arg) => arg.Id == item.Id).FirstOrDefault();
             items.Remove(_item);
 
-            var delete = await Task.FromResult(true);
-            return delete;
+            return await Task.FromResult(true);
         }
 
         public async Task<Ranking_Embaixador> GetItemAsync(string id)
@@ -51,16 +49,14 @@ namespace AppEmbaixador.Services
             await InitializeAsync();
 
             // Compares the Id as text, so the id argument has to match Id.ToString() exactly.
-            var ranking = await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
-            return ranking;
+            return await Task.FromResult(items.FirstOrDefault(s => s.Id.ToString() == id));
         }
 
         public async Task<IEnumerable<Ranking_Embaixador>> GetItemsAsync(bool forceRefresh = false)
         {
             await InitializeAsync();
 
-            var list = await Task.FromResult(items);
-            return list;
+            return await Task.FromResult(items);
         }
         public async Task InitializeAsync()
         {
@@ -149,8 +145,7 @@ namespace AppEmbaixador.Services
             // list.
             items.Add(item);
 
-            var update = await Task.FromResult(true);
-            return update;
+            return await Task.FromResult(true);
         }
     }
 }
