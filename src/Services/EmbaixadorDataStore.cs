@@ -71,11 +71,11 @@ namespace AppEmbaixada.Services
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+                    var embaixadores = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
 
                     // Representatives whose PostoId is 1 or 10 are dropped here and in
                     // GetPorNomeEmbaixada, but GetPorEmbaixada returns them all.
-                    foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                    foreach (var item in embaixadores.Where(p => p.PostoId != 1 && p.PostoId != 10))
                         items.Add(item);
                 }
 
@@ -105,10 +105,10 @@ namespace AppEmbaixada.Services
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    var itemss = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
+                    var embaixadores = JsonConvert.DeserializeObject<List<Embaixador>>(reader.ReadToEnd());
 
 
-                    foreach (var item in itemss.Where(p => p.PostoId != 1 && p.PostoId != 10))
+                    foreach (var item in embaixadores.Where(p => p.PostoId != 1 && p.PostoId != 10))
                         itens.Add(item);
                 }
 
@@ -184,8 +184,8 @@ namespace AppEmbaixada.Services
             try
             {
                 //Convert o objeto para Json
-                string serializedEvento = JsonConvert.SerializeObject(embaixador);
-                var conteudo = new StringContent(serializedEvento, Encoding.UTF8, "application/json");
+                string serializedEmbaixador = JsonConvert.SerializeObject(embaixador);
+                var conteudo = new StringContent(serializedEmbaixador, Encoding.UTF8, "application/json");
 
                 //HTTPClient da forma Tradicional
                 using (HttpClient client = new HttpClient())

@@ -79,9 +79,9 @@ namespace AppEmbaixada.Services
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    List<Ranking_Embaixada> itemss = JsonConvert.DeserializeObject<List<Ranking_Embaixada>>(reader.ReadToEnd());
+                    List<Ranking_Embaixada> ranking = JsonConvert.DeserializeObject<List<Ranking_Embaixada>>(reader.ReadToEnd());
 
-                    foreach (var item in itemss)
+                    foreach (var item in ranking)
                     {
                         items.Add(item);
                     }

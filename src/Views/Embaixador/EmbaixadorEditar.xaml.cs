@@ -111,16 +111,16 @@ namespace AppEmbaixada.Views.Embaixador
         /// </summary>
         public List<Posto> ListPosto()
         {
-            List<Posto> listApontamento = new List<Posto>();
-            listApontamento.Add(new Posto { Id = 2, Nome = "Arauto" });
-            listApontamento.Add(new Posto { Id = 3, Nome = "Escudeiro" });
-            listApontamento.Add(new Posto { Id = 4, Nome = "Cavaleiro" });
-            listApontamento.Add(new Posto { Id = 5, Nome = "Sênior" });
-            listApontamento.Add(new Posto { Id = 6, Nome = "Master" });
-            listApontamento.Add(new Posto { Id = 7, Nome = "Emérito" });
-            listApontamento.Add(new Posto { Id = 8, Nome = "Candidato" });
-            listApontamento.Add(new Posto { Id = 9, Nome = "Aspirante" });
-            return listApontamento;
+            List<Posto> listPosto = new List<Posto>();
+            listPosto.Add(new Posto { Id = 2, Nome = "Arauto" });
+            listPosto.Add(new Posto { Id = 3, Nome = "Escudeiro" });
+            listPosto.Add(new Posto { Id = 4, Nome = "Cavaleiro" });
+            listPosto.Add(new Posto { Id = 5, Nome = "Sênior" });
+            listPosto.Add(new Posto { Id = 6, Nome = "Master" });
+            listPosto.Add(new Posto { Id = 7, Nome = "Emérito" });
+            listPosto.Add(new Posto { Id = 8, Nome = "Candidato" });
+            listPosto.Add(new Posto { Id = 9, Nome = "Aspirante" });
+            return listPosto;
         }
     }
 }
